@@ -40,8 +40,8 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = null;
-            Engine.Quietly(() => copy = original.Copy("(Clone)"));
-            copy.transform.position = position;
+            Engine.Quietly(() => (copy = original.Copy("(Clone)")).transform.position = position);
+            Engine.Print(copy, "created at " + position);
             return copy;
         }
     }
