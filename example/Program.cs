@@ -16,7 +16,7 @@ public static class Program
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit") Run(line);
     }
 
-    /// <summary>Registers the two scenes, loads the menu and runs its first frame.</summary>
+    /// <summary>Registers the two scenes; the menu loads at the end of one frame and starts in the next.</summary>
     public static void Start()
     {
         Engine.Reset();

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public static float time;
+        internal static float time;
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static int? pendingScene;
         internal static KeyCode key;
@@ -38,6 +38,7 @@ namespace UnityEngine
         public static void Frame(float seconds = 0.1f)
         {
             time += seconds;
+            // Every Awake of the frame comes first, then each Start, then each Update, as in Unity.
             Each(b => !b.awoken && (b.awoken = true), "Awake");
             Each(b => b.awoken && !b.started && b.enabled && (b.started = true), "Start");
             Each(b => b.started && b.enabled, "Update");
