@@ -35,9 +35,10 @@ namespace UnityEngine
             time = 0;
         }
 
-        public static void Frame(float seconds = 0.1f)
+        /// <summary>One frame of 0.1 s of game time.</summary>
+        public static void Frame()
         {
-            time += seconds;
+            time += 0.1f;
             // Every Awake of the frame comes first, then each Start, then each Update, as in Unity.
             Each(b => !b.awoken && (b.awoken = true), "Awake");
             Each(b => b.awoken && !b.started && b.enabled && (b.started = true), "Start");
