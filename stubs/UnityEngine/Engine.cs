@@ -46,7 +46,7 @@ namespace UnityEngine
             foreach (var r in routines.ToArray())
             {
                 if (!r.owner || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-                else if (time >= r.at - 0.001f && routines.Contains(r)) Step(r);
+                else if (time >= r.at - 0.001f) Step(r);
             }
             if (pendingScene is int index)
             {
