@@ -155,7 +155,6 @@ public class GarnishScript : MonoBehaviour
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().levelSlection();
         c = c + 1;
-        b = a;
 
         // Indices 0..4 add up; indices 5 and above are exclusive, one replaces the others.
         if (a <= 4)
@@ -171,6 +170,7 @@ public class GarnishScript : MonoBehaviour
                 GarnishThings[i].SetActive(false);
             }
             GarnishThings[a].SetActive(true);
+            b = a;
         }
         // Shows Tap to Eat after exactly four choices; further choices push c past 5 so it is not
         // shown again.
@@ -205,8 +205,8 @@ public class GarnishScript : MonoBehaviour
     public void Gless_gone()
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().JuiceDrink();
-        // Each sip lowers the drink fill by 0.1, so ten sips empty it; it uses the last choice in
-        // b, which must be a drink with an Image child.
+        // Each sip lowers the drink fill by 0.1, so ten sips empty it; it uses the last drink chosen,
+        // kept in b.
         GarnishThings[b].transform.GetChild(0).GetComponent<Image>().fillAmount -= 0.1f;
     }
    

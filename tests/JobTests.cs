@@ -291,6 +291,9 @@ public class JobTests
         var fill = garnish.GarnishThings[5].transform.GetChild(0).GetComponent<Image>();
         Play("tap Gless_gone; tap Gless_gone");
         Assert.Equal(0.8, fill.fillAmount, 3);
+        // A topping chosen after the drink leaves the sip on the drink.
+        Play("tap Garnish3; tap Gless_gone");
+        Assert.Equal(0.7, fill.fillAmount, 3);
     }
 
     [Fact]
