@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class CUTScript : MonoBehaviour
 {
-    int WHT;
+    int bunShape;
     public GameObject BUN1, BUN2, BUNHALF1, BUNHALF2, buncut1, buncut2,cutMAIN,FRYMAIN, FADE,FriedPlate;
     public GameObject[] HAND;
     private void Start()
@@ -18,12 +18,12 @@ public class CUTScript : MonoBehaviour
         FriedPlate.SetActive(false);
         HAND[0].SetActive(true);
         HAND[0].GetComponent<Animation>().Play("CUTAnimation");
-        // WHT mirrors MainGameManagerScript.b, 0 or 1 for the two bun shapes; other values show no
-        // bun.
-        WHT = GameObject.Find("MainGameManager").GetComponent<MainGameManagerScript>().b;
+        // bunShape mirrors MainGameManagerScript.b, 0 or 1 for the two bun shapes; other values
+        // show no bun.
+        bunShape = GameObject.Find("MainGameManager").GetComponent<MainGameManagerScript>().b;
 
      
-        switch (WHT)
+        switch (bunShape)
         {
             case 0:
                 BUN1.SetActive(true);
@@ -48,7 +48,7 @@ public class CUTScript : MonoBehaviour
         HAND[1].GetComponent<Animation>().Play("BowlMAINAnimation");
           
 
-             switch (WHT)
+             switch (bunShape)
              {
                  case 0:
                     BUN1.SetActive(false);

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class GarnishScript : MonoBehaviour
 {
-    int WHT;
+    int bunShape;
     public GameObject burgerlower1, burgerlower2, panelUper,platefriedChick;
     public GameObject[] prefeb, GarnishThings, HAND, BUTTONS;
     bool EATCHECK;
@@ -25,8 +25,8 @@ public class GarnishScript : MonoBehaviour
     private void Awake()
     {
         fade.SetActive(false);
-        WHT = GameObject.Find("MainGameManager").GetComponent<MainGameManagerScript>().b;
-      switch (WHT)
+        bunShape = GameObject.Find("MainGameManager").GetComponent<MainGameManagerScript>().b;
+      switch (bunShape)
         {
             case 0:
                 burgerlower1.SetActive(true);
@@ -35,7 +35,7 @@ public class GarnishScript : MonoBehaviour
                 burgerlower2.SetActive(true);
                 break;
         }
-        panelUper.GetComponent<Image>().sprite = Uper[WHT];
+        panelUper.GetComponent<Image>().sprite = Uper[bunShape];
         HAND[0].SetActive(true);
         HAND[0].GetComponent<Animation>().Play("GarnishChiknAnimation");
     }
@@ -74,12 +74,12 @@ public class GarnishScript : MonoBehaviour
        
         else if (a == 7)
         {
-            if (WHT == 0)
+            if (bunShape == 0)
             {
                 GO = Instantiate(prefeb[7], POS.transform.position, Quaternion.identity);
             }
             
-            if (WHT == 1)
+            if (bunShape == 1)
             {
                 GO = Instantiate(prefeb[8], POS.transform.position, Quaternion.identity);
             }
