@@ -48,12 +48,12 @@ public class MainGameManagerScript : MonoBehaviour
         HAND[2].SetActive(false);
         GameObject.Find("SoundManager").GetComponent<SoundManager>().button();
         mainPanel.GetComponent<Animation>().Play("Blander_WorkAnimation");
-        StartCoroutine(W91(1));
+        StartCoroutine(W8Blender(1));
     }
     /// <summary>
     /// Timings follow the blender and pouring animations so the next hint appears when they end.
     /// </summary>
-    IEnumerator W91(int a)
+    IEnumerator W8Blender(int a)
     {
         switch (a)
         {
@@ -88,7 +88,7 @@ public class MainGameManagerScript : MonoBehaviour
         GameObject.Find("SoundManager").GetComponent<SoundManager>().button();
         HAND[2].SetActive(false);
         mainPanel.GetComponent<Animation>().Play("Ata_flow_Animation");
-        StartCoroutine(W91(2));
+        StartCoroutine(W8Blender(2));
     }
     
     public void Making_BTN(int a)
@@ -208,7 +208,7 @@ public class MainGameManagerScript : MonoBehaviour
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().levelSlection();
         // The coroutine is cut short by the scene load on the next line.
-        StartCoroutine(RENREVIK());
+        StartCoroutine(HideOptionBar());
         SceneManager.LoadScene(1);
     }
 
@@ -224,9 +224,9 @@ public class MainGameManagerScript : MonoBehaviour
     public void tab_TO_EAT()
     {
         panel2.SetActive(true);
-        StartCoroutine(RENREVIK());
+        StartCoroutine(HideOptionBar());
     }
-    IEnumerator RENREVIK()
+    IEnumerator HideOptionBar()
     {
         OPTIONBAR.GetComponent<Animation>().Play("optionEAT2Animation");
         yield return new WaitForSeconds(1f);
