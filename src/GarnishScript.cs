@@ -19,7 +19,7 @@ public class GarnishScript : MonoBehaviour
     /// Counts Garnish calls from 1; the fourth call makes it 5 and shows Tap to Eat.
     /// </summary>
     int c = 1;
-    int b;
+    int drink;
     GameObject GO;
 
     private void Awake()
@@ -170,7 +170,7 @@ public class GarnishScript : MonoBehaviour
                 GarnishThings[i].SetActive(false);
             }
             GarnishThings[a].SetActive(true);
-            b = a;
+            drink = a;
         }
         // Shows Tap to Eat after exactly four choices; further choices push c past 5 so it is not
         // shown again.
@@ -205,9 +205,8 @@ public class GarnishScript : MonoBehaviour
     public void Gless_gone()
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().JuiceDrink();
-        // Each sip lowers the drink fill by 0.1, so ten sips empty it; it uses the last drink chosen,
-        // kept in b.
-        GarnishThings[b].transform.GetChild(0).GetComponent<Image>().fillAmount -= 0.1f;
+        // Each sip lowers the drink fill by 0.1, so ten sips empty it; it sips the last drink chosen.
+        GarnishThings[drink].transform.GetChild(0).GetComponent<Image>().fillAmount -= 0.1f;
     }
    
 }
